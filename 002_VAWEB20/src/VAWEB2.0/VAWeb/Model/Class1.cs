@@ -1,0 +1,7 @@
+namespace Model
+{
+    public class Class1
+    {
+        
+    }
+}
