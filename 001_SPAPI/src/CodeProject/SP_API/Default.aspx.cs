@@ -16,7 +16,7 @@ namespace API_NetFrameWork_DocTester
 {
     public partial class _Default : Page
     {
-        private string _connectionString = "Data Source=dbserver.example\\instance;Initial Catalog=edoka_dms;Persist Security Info=True;User ID=app_user;Password=CHANGE_ME;";
+        private string _connectionString = ConfigurationManager.ConnectionStrings["edoka_dms"].ConnectionString;
 
         protected void Page_Load(object sender, EventArgs e)
         {

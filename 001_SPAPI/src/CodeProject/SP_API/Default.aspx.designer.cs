@@ -12,6 +12,6 @@ namespace API_NetFrameWork_DocTester
 
         protected global::System.Web.UI.WebControls.HiddenField hfJson;
 
-        protected global::System.Web.UI.HtmlControls.HtmlIframe pdfFrame;
+        protected global::System.Web.UI.HtmlControls.HtmlContainerControl pdfFrame;
     }
 }
