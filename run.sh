@@ -30,11 +30,9 @@ pids+=($!)
 nginx -p "$PWD/" -c nginx.conf -e .run/nginx-error.log -g 'daemon off;' &
 pids+=($!)
 
-for port in 1433 5080 8080; do
+for port in 1433 5080 9000 8080; do
   for i in $(seq 60); do (: > /dev/tcp/127.0.0.1/$port) 2>/dev/null && break; sleep 1; done
 done
-# The first request compiles the pages.
-curl -s -o /dev/null --retry 30 --retry-connrefused --max-time 120 http://127.0.0.1:8080/Default.aspx
 
 if [ "${1:-}" = test ]; then
   dotnet test tests/DocTester.Tests -nologo
