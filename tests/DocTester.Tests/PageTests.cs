@@ -51,20 +51,23 @@ namespace DocTester.Tests
         }
 
         [Fact]
-        public async Task PdfShowsTheGeneratedDocumentAndNothingForInvalidJson()
+        public async Task PdfShowsTheGeneratedDocumentThenTheErrorForInvalidJson()
         {
             WebForm form = await WebForm.Open("Default.aspx");
-            form["hfJson"] = "not json";
-            Assert.Null((await form.Press("btnPdf")).FrameSource);
-
             form["hfJson"] = "{\"Bezeichnung\":\"Kontoauszug 2026\",\"APIValues\":[{\"Tag\":\"Anrede\",\"Value\":\"Herr\"},{\"Tag\":\"Betrag\",\"Value\":\"12.50\"}]}";
-            string source = (await form.Press("btnPdf")).FrameSource;
+            form = await form.Press("btnPdf");
+            string source = form.FrameSource;
             const string prefix = "data:application/pdf;base64,";
             Assert.StartsWith(prefix, source);
             string pdf = Encoding.Latin1.GetString(Convert.FromBase64String(source.Substring(prefix.Length)));
             Assert.StartsWith("%PDF-", pdf);
             Assert.Contains("(Bezeichnung: Kontoauszug 2026)", pdf);
             Assert.Contains("(Betrag = 12.50)", pdf);
+
+            form["hfJson"] = "not json";
+            form = await form.Press("btnPdf");
+            Assert.Equal("about:blank", form.FrameSource);
+            Assert.Contains("(400) Bad Request", form.Html);
         }
     }
 }

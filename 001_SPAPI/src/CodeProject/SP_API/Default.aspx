@@ -8,6 +8,7 @@
         <asp:Button ID="btnSave" runat="server" Text="Save" OnClick="btnSave_Click" />
         <asp:Button ID="btnPdf" runat="server" Text="PDF" OnClick="btnPdf_Click" />
     </p>
+    <asp:Label ID="lblError" runat="server" EnableViewState="false" ForeColor="Red" />
     <asp:HiddenField ID="hfJson" runat="server" />
     <textarea id="jsonEditor" rows="20" cols="100"></textarea>
     <iframe id="pdfFrame" runat="server" style="width: 100%; height: 600px"></iframe>

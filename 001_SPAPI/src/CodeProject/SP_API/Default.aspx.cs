@@ -125,9 +125,10 @@ ELSE
                     }
                 }
 	        }
-	        catch
+	        catch (Exception ex)
 	        {
-	
+	            ResetPdf();
+	            lblError.Text = HttpUtility.HtmlEncode(ex.Message);
 	        }
         }
     }

@@ -13,5 +13,7 @@ namespace API_NetFrameWork_DocTester
         protected global::System.Web.UI.WebControls.HiddenField hfJson;
 
         protected global::System.Web.UI.HtmlControls.HtmlContainerControl pdfFrame;
+
+        protected global::System.Web.UI.WebControls.Label lblError;
     }
 }
