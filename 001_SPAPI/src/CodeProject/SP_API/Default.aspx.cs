@@ -9,7 +9,6 @@ using System.Configuration;
 using System.Net;
 using System.Text;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using Model;
 
 namespace API_NetFrameWork_DocTester
@@ -110,8 +109,6 @@ ELSE
                         try
 	                    {
                             apiOK = JsonConvert.DeserializeObject<APIOK>(strResponse);
-                            // Wandlung in JSON -Objekct 
-                            JObject o1 = JObject.Parse(strResponse.ToString());
 
                             pdfFrame.Attributes["src"] = "data:application/pdf;base64," + apiOK.file;
 
